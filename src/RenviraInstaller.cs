@@ -269,7 +269,7 @@ internal sealed class RenviraInstaller {
         foreach (var name in new[] { "LannoLor-Classic", "LannoLor-Flat" }) processes.AddRange(Process.GetProcessesByName(name));
         if (processes.Count > 0) {
             var answer = MessageBox.Show(window, T("errorOpenApp"), "LannoLor", MessageBoxButton.YesNo, MessageBoxImage.Question);
-            if (answer != MessageBoxResult.Yes) return false;
+            if (answer != MessageBoxResult.Yes) { foreach (var process in processes) process.Dispose(); return false; }
             foreach (var process in processes) {
                 using (process) {
                     try {
