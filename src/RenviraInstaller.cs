@@ -29,10 +29,10 @@ internal sealed class RenviraInstaller {
 
     private readonly Window window;
     private readonly StackPanel languagePanel;
-    private readonly StackPanel welcome;
+    private readonly StackPanel welcomePanel;
     private readonly StackPanel agreementPanel;
-    private readonly StackPanel progress;
-    private readonly StackPanel done;
+    private readonly StackPanel progressPanel;
+    private readonly StackPanel donePanel;
     private readonly Button mainButton;
     private readonly Button backButton;
     private readonly Button privacyButton;
@@ -65,10 +65,10 @@ internal sealed class RenviraInstaller {
         window.Height = Math.Min(600, Math.Max(390, SystemParameters.WorkArea.Height - 24));
 
         languagePanel = Find<StackPanel>("LanguagePanel");
-        welcome = Find<StackPanel>("WelcomePanel");
+        welcomePanel = Find<StackPanel>("WelcomePanel");
         agreementPanel = Find<StackPanel>("AgreementPanel");
-        progress = Find<StackPanel>("ProgressPanel");
-        done = Find<StackPanel>("DonePanel");
+        progressPanel = Find<StackPanel>("ProgressPanel");
+        donePanel = Find<StackPanel>("DonePanel");
         mainButton = Find<Button>("MainButton");
         backButton = Find<Button>("BackButton");
         privacyButton = Find<Button>("PrivacyButton");
@@ -211,10 +211,10 @@ internal sealed class RenviraInstaller {
     private void ShowStep(SetupStep next) {
         step = next;
         languagePanel.Visibility = next == SetupStep.Language ? Visibility.Visible : Visibility.Collapsed;
-        welcome.Visibility = next == SetupStep.Welcome ? Visibility.Visible : Visibility.Collapsed;
+        welcomePanel.Visibility = next == SetupStep.Welcome ? Visibility.Visible : Visibility.Collapsed;
         agreementPanel.Visibility = next == SetupStep.Agreement ? Visibility.Visible : Visibility.Collapsed;
-        progress.Visibility = next == SetupStep.Installing ? Visibility.Visible : Visibility.Collapsed;
-        done.Visibility = next == SetupStep.Done ? Visibility.Visible : Visibility.Collapsed;
+        progressPanel.Visibility = next == SetupStep.Installing ? Visibility.Visible : Visibility.Collapsed;
+        donePanel.Visibility = next == SetupStep.Done ? Visibility.Visible : Visibility.Collapsed;
         backButton.Visibility = next == SetupStep.Welcome || next == SetupStep.Agreement ? Visibility.Visible : Visibility.Collapsed;
         backButton.Content = T("back");
         mainButton.Visibility = next == SetupStep.Installing ? Visibility.Collapsed : Visibility.Visible;
