@@ -314,7 +314,7 @@ internal sealed class RenviraInstaller {
             // InstallCore blocks on the child process, so it runs off the UI thread; the checkbox
             // is read into wantShortcut beforehand because WPF controls can only be read on the UI
             // thread.
-            var value = await System.Threading.Tasks.Task.Run(() => InstallCore(wantShortcut));
+            var value = await Task.Run(() => InstallCore(wantShortcut));
             installedExecutable = value.Item1;
             shortcutDescription = value.Item2;
             shortcutStatus.Text = shortcutDescription;
@@ -430,8 +430,7 @@ internal sealed class RenviraInstaller {
                         try {
                             if (!File.Exists(legacy)) continue;
                             var candidate = shell.CreateShortcut(legacy);
-                            string candidateTarget;
-                            candidateTarget = candidate.TargetPath;
+                            string candidateTarget = candidate.TargetPath;
                             if (string.Equals(Path.GetFullPath(candidateTarget), Path.GetFullPath(target), StringComparison.OrdinalIgnoreCase)) {
                                 File.Delete(legacy);
                             }
